@@ -108,7 +108,8 @@ namespace UnityEngine
 			}
 		}
 
-		internal static List<GameObject> Live() { return objects.Where(g => g.activeInHierarchy).ToList(); }
+		/// <summary>The active objects of the scene, in the order they were made.</summary>
+		public static List<GameObject> Live() { return objects.Where(g => g.activeInHierarchy).ToList(); }
 
 		static List<MonoBehaviour> Behaviours() { return Live().SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList(); }
 
