@@ -17,7 +17,7 @@ public class ChangeAlpha : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		changeAlphaValue();
+		StartCoroutine(changeAlphaValue());
 	}
 
 	IEnumerator changeAlphaValue(){

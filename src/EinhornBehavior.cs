@@ -19,6 +19,7 @@ public class EinhornBehavior : MonoBehaviour {
 	
 	}
 	public void playWalkAudio(){
+		StartCoroutine(playSoundNow());
 	}
 	
 	IEnumerator playSoundNow(){

@@ -31,7 +31,6 @@ public class PuzzleGUI : MonoBehaviour {
 		if (!arcamera.GetComponent<NoTrackingGUI>().showInfo  && !arcamera.GetComponent<ScreenshotGUI>().drawShareDialogue){
 			if(startgui){
 				arcamera.GetComponent<InstruktionsGUI>().startgui = false;
-				StartCoroutine(waitAndSetBool());
 				float topoff = Screen.height/2 - 580;
 				GUI.Box(new Rect(0,0,Screen.width,Screen.height),string.Empty);
 				

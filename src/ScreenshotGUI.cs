@@ -115,6 +115,7 @@ public class ScreenshotGUI : MonoBehaviour
 			{
 			
 				buttonclicked = true ;
+				StartCoroutine(waitForFlagSet());
 				// Consumes the event so no later GUI control in this pass reacts to the same tap.
 				Event.current.Use();
 				ScreenCapture ();
@@ -283,8 +284,8 @@ public class ScreenshotGUI : MonoBehaviour
 	{
 		
 		
-		// Acts only when the clicked label is exactly "Ja".
-		if( positiveButton.Equals("Ja" ) ){
+		// Acts only when the clicked label is the alert's own "ja" button.
+		if( positiveButton.Equals(LocalizationText.GetText("ja") ) ){
 			
 			EtceteraAndroid.showProgressDialog("Posting","Poste Bild");
 			

@@ -19,11 +19,11 @@ public class TouchToPlayInstrument : MonoBehaviour {
 	
 	private void TapSelect(){
 
-		// Raycasts on both Began and Ended, so one tap on an instrument plays its sound twice.
+		// Raycasts when a touch begins, so one tap plays the instrument's sound once.
 		foreach (Touch touch in Input.touches) {
 
 			Debug.Log("CYKA");
-				    	if (touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Ended){
+				    	if (touch.phase == TouchPhase.Began){
 				Debug.Log ("getouched!");
 					        Ray cameraNear = Camera.main.ScreenPointToRay(touch.position);
 					 

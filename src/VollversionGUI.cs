@@ -37,9 +37,9 @@ public class VollversionGUI : MonoBehaviour {
 
             float scale = 1;
 
-            if (x <= 320)
+            if (x <= 960)
             {
-                scale = 0.6f;
+                scale = 0.9f;
             }
 
             if (x <= 640)
@@ -47,9 +47,9 @@ public class VollversionGUI : MonoBehaviour {
                 scale = 0.8f;
             }
 
-            if (x <= 960)
+            if (x <= 320)
             {
-                scale = 0.9f;
+                scale = 0.6f;
             }
 
             GUIStyle myStyle = new GUIStyle();
