@@ -22,6 +22,7 @@ namespace Example
 				return 2;
 			}
 			Scene scene = Scenes.Build(args[0]);
+			logged = 0;
 			Engine.Step();
 			Console.WriteLine("page " + args[0]);
 			Print();
@@ -77,7 +78,7 @@ namespace Example
 
 		static void Print()
 		{
-			for (; logged < Engine.HostLog.Count; logged++) Console.WriteLine("  log: " + Engine.HostLog[logged]);
+			for (; logged < Engine.HostLog.Count; logged++) Console.WriteLine("  log: " + Engine.HostLog[logged].Replace("\n", "\\n"));
 			foreach (GUIRecord r in GUI.Drawn) Console.WriteLine("  gui: " + r);
 		}
 	}

@@ -10,7 +10,7 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		string objectName;
+		string objectName = "";
 		internal bool destroyed;
 
 		public virtual string name { get { return objectName; } set { objectName = value; } }
