@@ -32,7 +32,8 @@ namespace Tests
 			Assert.True(scene.target.audio.isPlaying);
 			Phone.Report(scene, null, TrackableBehaviour.Status.EXTENDED_TRACKED);
 			Assert.False(Visible(content));
-			Assert.True(scene.target.GetComponent<ImageTargetBehaviour>().enabled);
+			Assert.All(scene.target.GetComponents<MonoBehaviour>().Where(b => b is ImageTargetBehaviour || b is DefaultHandler || b is BegruessungTrackableEventHAndler
+				|| b is SternensucheTrackableEventHandler || b is AusbruchTrackableEventhandler), b => Assert.True(b.enabled));
 			Phone.Report(scene, null, TrackableBehaviour.Status.TRACKED);
 			Assert.True(Visible(content));
 			Phone.Report(scene, null, TrackableBehaviour.Status.NOT_FOUND);

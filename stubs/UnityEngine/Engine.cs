@@ -88,7 +88,7 @@ namespace UnityEngine
 				foreach (InvokeTimer t in mb.invokes.ToList())
 				{
 					if (Time.time < t.time - 1e-4f) continue;
-					if (t.rate < 0) mb.invokes.Remove(t); else t.time += t.rate;
+					t.time += t.rate;
 					Call(mb, t.method);
 				}
 			}
@@ -113,7 +113,8 @@ namespace UnityEngine
 
 		static List<MonoBehaviour> Behaviours() { return Live().SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList(); }
 
-		static bool Runs(MonoBehaviour mb) { return mb.enabled && mb.Alive && mb.gameObject.activeInHierarchy; }
+		/// <summary>An object made during a frame (a copy) is awoken and started the next frame.</summary>
+		static bool Runs(MonoBehaviour mb) { return mb.awoken && mb.enabled && mb.Alive && mb.gameObject.activeInHierarchy; }
 
 		static void EnsureStarted(MonoBehaviour mb)
 		{

@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
 
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
 
@@ -150,11 +150,10 @@ namespace UnityEngine
 			foreach (AnimationState s in states.Values.Where(s => s.playing))
 			{
 				s.time += dt * s.speed;
-				if (s.wrapMode == WrapMode.Loop || s.wrapMode == WrapMode.PingPong)
+				if (s.wrapMode == WrapMode.Loop)
 				{
 					if (s.length > 0) s.time = ((s.time % s.length) + s.length) % s.length;
 				}
-				else if (s.wrapMode == WrapMode.ClampForever) s.time = Math.Max(0, Math.Min(s.length, s.time));
 				else if (s.speed >= 0 ? s.time >= s.length : s.time <= 0) Halt(s);
 			}
 			if (isPlaying || queue.Count == 0) return;

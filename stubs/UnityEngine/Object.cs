@@ -196,15 +196,13 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-		internal readonly MonoBehaviour owner;
 		internal bool done;
 		int resumeFrame;
 		float resumeTime;
-		Coroutine waitingFor;
 
-		internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; stack.Push(routine); }
+		internal Coroutine(IEnumerator routine) { stack.Push(routine); }
 
-		internal bool Due { get { return !done && Engine.frame >= resumeFrame && Time.time >= resumeTime - 1e-4f && (waitingFor == null || waitingFor.done); } }
+		internal bool Due { get { return !done && Engine.frame >= resumeFrame && Time.time >= resumeTime - 1e-4f; } }
 
 		/// <summary>Runs to the next yield: null waits a frame, WaitForSeconds its time, an IEnumerator runs nested.</summary>
 		internal void Advance()
@@ -216,7 +214,6 @@ namespace UnityEngine
 				object current = top.Current;
 				if (current is IEnumerator) { stack.Push((IEnumerator)current); continue; }
 				resumeFrame = Engine.frame + 1;
-				waitingFor = current as Coroutine;
 				resumeTime = current is WaitForSeconds ? Time.time + ((WaitForSeconds)current).seconds : 0f;
 				return;
 			}
@@ -232,7 +229,7 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			Coroutine c = new Coroutine(this, routine);
+			Coroutine c = new Coroutine(routine);
 			coroutines.Add(c);
 			c.Advance();
 			return c;
@@ -244,7 +241,6 @@ namespace UnityEngine
 			coroutines.Clear();
 		}
 
-		public void Invoke(string methodName, float time) { invokes.Add(new Engine.InvokeTimer(methodName, Time.time + time, -1)); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { invokes.Add(new Engine.InvokeTimer(methodName, Time.time + time, repeatRate)); }
 		public bool IsInvoking(string methodName) { return invokes.Any(i => i.method == methodName); }
 		public void CancelInvoke() { invokes.Clear(); }
