@@ -206,13 +206,14 @@ namespace UnityEngine
 		}
 
 		/// <summary>Copies an object with its children and components; the copy starts next frame.</summary>
-		internal static Object Instantiate(Object original, Vector3? position)
+		internal static Object Instantiate(Object original, Vector3? position, Quaternion? rotation)
 		{
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
 			GameObject copy = Copy(source, null, map);
 			copy.name = source.name + "(Clone)";
 			if (position.HasValue) copy.transform.position = position.Value;
+			if (rotation.HasValue) copy.transform.rotation = rotation.Value;
 			// Fields of the copied scripts that point into the copied hierarchy point at the copies.
 			foreach (Object c in map.Values)
 			{

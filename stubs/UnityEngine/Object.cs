@@ -23,14 +23,8 @@ namespace UnityEngine
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { Engine.ScheduleDestroy(obj, Time.time + t); }
 
-		public static Object Instantiate(Object original) { return Engine.Instantiate(original, null); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			Object copy = Engine.Instantiate(original, position);
-			Transform t = copy is GameObject ? ((GameObject)copy).transform : ((Component)copy).transform;
-			t.rotation = rotation;
-			return copy;
-		}
+		public static Object Instantiate(Object original) { return Engine.Instantiate(original, null, null); }
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Instantiate(original, position, rotation); }
 
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
 	}
