@@ -319,7 +319,7 @@ namespace Example
 			GameObject spawner = Obj("SpawnCube", t, 0, 0, 0);
 			SpawnStars spawn = spawner.AddComponent<SpawnStars>();
 			GameObject einhorn = Solid("Einhorn", t, 0, 0, -350, 40);
-			Clips(einhorn, 1f, "walk3", "idle1", "idle2");
+			Clips(einhorn, 1f, "walk3", "idle1", "idle2")["walk3"].clip.AddEvent(new AnimationEvent { functionName = "playWalkAudio", time = 0.5f });
 			Sound(einhorn, "hufe", 0.5f);
 			einhorn.AddComponent<MoveObjectInC>().einhornCube = Obj("Einhornstart", t, 0, 0, -350);
 			einhorn.AddComponent<IdleAnimationHandler>().idleArray = new[] { "idle1", "idle2" };

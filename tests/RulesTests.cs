@@ -143,13 +143,16 @@ namespace Tests
 		public void UnicornWalkSoundPlaysOnceAtATimeWhileItIsVisible()
 		{
 			Open("Sternensuche", true);
-			EinhornBehavior einhorn = Get("Einhorn").GetComponent<EinhornBehavior>();
-			einhorn.playWalkAudio();
-			einhorn.playWalkAudio();
+			GameObject einhorn = Get("Einhorn");
+			einhorn.audio.clip.length = 10;
+			Phone.Tap(384, 500);
+			Phone.Wait(3);
 			Assert.Equal(1, Count("sound hufe (Einhorn)"));
-			Phone.Lost(scene);
-			Phone.Wait(1);
-			einhorn.playWalkAudio();
+			Phone.Wait(8);
+			einhorn.renderer.enabled = false;
+			einhorn.animation.Play("walk3");
+			Phone.Wait(2);
+			Assert.True(einhorn.animation.IsPlaying("walk3"));
 			Assert.Equal(1, Count("sound hufe (Einhorn)"));
 		}
 

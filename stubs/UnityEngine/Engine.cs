@@ -135,10 +135,10 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Sends a physics message (OnTriggerEnter, OnCollisionEnter) to the scripts of an object.</summary>
-		internal static void SendMessage(GameObject go, string method, object argument)
+		/// <summary>Sends a physics message (OnTriggerEnter, OnCollisionEnter) or an animation event to the scripts of an object.</summary>
+		internal static void SendMessage(GameObject go, string method, params object[] args)
 		{
-			foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>()) if (Runs(mb)) Call(mb, method, argument);
+			foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>()) if (Runs(mb)) Call(mb, method, args);
 		}
 
 		internal static void SetEnabledState(MonoBehaviour mb, bool on)

@@ -1,6 +1,7 @@
 // Stand-in for Unity 4's renderers, camera, animation, audio, particles, textures, Resources,
-// Application and Debug. Nothing is drawn or heard: clips and sounds keep their time, and each sound
-// played, clip started, particle burst and URL opened adds a line to the host log.
+// Application and Debug. Nothing is drawn or heard: clips and sounds keep their time, a clip's events
+// call the object's scripts as its time passes them, and each sound played, clip started, particle
+// burst and URL opened adds a line to the host log.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -48,11 +49,21 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>A call to one of the object's script methods at a time of a clip.</summary>
+	public class AnimationEvent
+	{
+		public string functionName;
+		public float time;
+	}
+
 	public class AnimationClip : Object
 	{
 		public float length;
+		internal List<AnimationEvent> events = new List<AnimationEvent>();
 
 		public AnimationClip(string name, float length) { this.name = name; this.length = length; }
+
+		public void AddEvent(AnimationEvent evt) { events.Add(evt); }
 	}
 
 	public class AnimationState
@@ -62,6 +73,7 @@ namespace UnityEngine
 		public WrapMode wrapMode;
 		public float time;
 		public float length;
+		public AnimationClip clip { get; internal set; }
 		internal bool playing;
 	}
 
@@ -73,7 +85,7 @@ namespace UnityEngine
 
 		public void AddClip(AnimationClip clip, string newName)
 		{
-			states[newName] = new AnimationState { name = newName, length = clip.length };
+			states[newName] = new AnimationState { name = newName, length = clip.length, clip = clip };
 		}
 
 		public AnimationState this[string name]
@@ -147,9 +159,11 @@ namespace UnityEngine
 
 		internal void Advance(float dt)
 		{
-			foreach (AnimationState s in states.Values.Where(s => s.playing))
+			foreach (AnimationState s in states.Values.Where(s => s.playing).ToList())
 			{
+				float from = s.time;
 				s.time += dt * s.speed;
+				Passed(s, from, s.time);
 				if (s.wrapMode == WrapMode.Loop)
 				{
 					if (s.length > 0) s.time = ((s.time % s.length) + s.length) % s.length;
@@ -162,10 +176,25 @@ namespace UnityEngine
 			Begin(next);
 		}
 
+		/// <summary>Sends each event of the clip whose time lies from the one time up to the other to the object's scripts; a looping clip passes them again each round.</summary>
+		void Passed(AnimationState s, float from, float to)
+		{
+			if (s.length <= 0) return;
+			float low = Math.Min(from, to), high = Math.Max(from, to);
+			bool loop = s.wrapMode == WrapMode.Loop;
+			for (float round = loop ? (float)Math.Floor(low / s.length) * s.length : 0; round <= (loop ? high : 0); round += s.length)
+			{
+				foreach (AnimationEvent e in s.clip.events)
+				{
+					if (round + e.time >= low && round + e.time < high) Engine.SendMessage(gameObject, e.functionName);
+				}
+			}
+		}
+
 		internal override Component CloneFor(GameObject go)
 		{
 			Animation a = (Animation)base.CloneFor(go);
-			a.states = states.ToDictionary(p => p.Key, p => new AnimationState { name = p.Value.name, speed = p.Value.speed, wrapMode = p.Value.wrapMode, length = p.Value.length });
+			a.states = states.ToDictionary(p => p.Key, p => new AnimationState { name = p.Value.name, speed = p.Value.speed, wrapMode = p.Value.wrapMode, length = p.Value.length, clip = p.Value.clip });
 			a.queue = new List<string>();
 			return a;
 		}
