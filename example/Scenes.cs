@@ -98,7 +98,7 @@ namespace Example
 		{
 			Animation a = go.AddComponent<Animation>();
 			foreach (string n in names) a.AddClip(new AnimationClip(n, length), n);
-			a.clip = new AnimationClip(names[0], length);
+			a.clip = a[names[0]].clip;
 			return a;
 		}
 
