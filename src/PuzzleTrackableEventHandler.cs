@@ -67,6 +67,12 @@ public class PuzzleTrackableEventHandler : MonoBehaviour, ITrackableEventHandler
 			component.enabled = true;
 		}
 		
+		// Enable colliders:
+		foreach (Collider component in colliderComponents)
+		{
+			component.enabled = true;
+		}
+		
 		gameObject.GetComponent<PuzzleGUI>().startGUI();
 		Debug.Log("Trackable " + mTrackableBehaviour.TrackableName + " found");
 		Debug.Log ("------------OnTracking Found Ended!!!!");

@@ -65,7 +65,7 @@ public sealed class RahmenUndText {
 		Debug.Log(Screen.currentResolution.height);
 		
 		
-		float rahmenRation = rahmen.height/rahmen.width;
+		float rahmenRation = (float)rahmen.width/rahmen.height;
 		
 		
 		float widthRahmen = w*percentOfRahmen*rahmenRation;

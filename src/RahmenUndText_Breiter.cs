@@ -58,11 +58,11 @@ public sealed class RahmenUndText_Breiter
 			float heightScreen = Screen.currentResolution.height;
 			float factor = 0.95f;
 			Debug.Log(Screen.currentResolution.height);
-			// Texture aspect ratio, height over width. Example: a 600x800 texture on a 1080-wide
-			// resolution gives faktor 1.333, rahmenbreite about 1368 and rahmenhoehe about 1026.
+			// Texture aspect ratio, height over width. Example: an 800x600 texture on a 1080-wide
+			// resolution gives faktor 0.75, rahmenbreite about 1026 and rahmenhoehe about 770.
 			float  faktor = (float)   rahmen.height/(float) rahmen.width;
-			float rahmenbreite = width*factor*faktor;
-			float rahmenhoehe = width*factor;
+			float rahmenbreite = width*factor;
+			float rahmenhoehe = width*factor*faktor;
 
 			// Text sits in the inner 8/10 of the frame width, inset by 1/10, and spans 16/20 of
 			// its height. The button label below is 2/10 wide and centred, at 17/20 down.

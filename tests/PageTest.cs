@@ -52,6 +52,14 @@ namespace Tests
 			Phone.Tap(r.x + r.width / 2, Screen.height - (r.y + r.height / 2));
 		}
 
+		/// <summary>The frame texture of that size was drawn last in a rect of its own shape, within the screen's width.</summary>
+		protected static void FrameFits(string texture, float width, float height)
+		{
+			Rect r = GUI.Drawn.Last(d => d.text == texture).rect;
+			Assert.Equal(width / height, r.width / r.height, 3);
+			Assert.InRange(r.x, 0, Screen.width - r.width);
+		}
+
 		protected static void DragOnto(GameObject from, GameObject to)
 		{
 			Vector2 a = Phone.ScreenPoint(from.transform.position), b = Phone.ScreenPoint(to.transform.position);

@@ -38,6 +38,7 @@ namespace Tests
 			Assert.True(Shows("hilfe_icon"));
 			Press("hilfe_icon");
 			Assert.True(Shows(T("helpcontent")));
+			FrameFits("Valrinex_interface_0004_Screen_breiter", 926, 605);
 			Phone.Tap(100, 100);
 			Assert.False(Shows(T("helpcontent")));
 		}
@@ -234,6 +235,7 @@ namespace Tests
 			Assert.False(Shows(T(key)));
 			Phone.Found(scene);
 			Assert.True(Shows(T(key)));
+			FrameFits("Valrinex_interface_0004_Screen", 605, 926);
 			Phone.Lost(scene);
 			Assert.False(Shows(T(key)));
 		}
@@ -263,6 +265,11 @@ namespace Tests
 			Assert.True(Shows(T("vollversion2")));
 			Press(T("vollversionladen"));
 			Assert.True(Logged("url https://play.google.com/store/apps/details?id=de.sylarix.valrinexandroid&hl=de"));
+			BoxCollider box = Get("Valrinex").AddComponent<BoxCollider>();
+			Phone.Lost(scene);
+			Assert.False(box.enabled);
+			Phone.Found(scene);
+			Assert.True(box.enabled);
 		}
 
 		[Fact]
