@@ -114,7 +114,7 @@ public class BallonTrackableEventHandler : MonoBehaviour, ITrackableEventHandler
 			// detected and this handler still gets callbacks.
 			if(!(behaviour is DefaultTrackableEventHandler)&&!(behaviour is AusbruchTrackableEventhandler)
 			   &&!(behaviour is SternensucheTrackableEventHandler)&&!(behaviour is BegruessungTrackableEventHAndler)
-			   &&!(behaviour is ImageTarget)&&!(behaviour is ImageTargetBehaviour))
+			   &&!(behaviour is ImageTarget)&&!(behaviour is ImageTargetBehaviour)&&!(behaviour is BallonTrackableEventHandler))
 				
 				behaviour.enabled = false;
 				

@@ -18,7 +18,7 @@ foreach(GameObject ggst in ggstlist){
 		if(guibool){
 			
 		GUI.Box(new Rect(0,0,Screen.width,Screen.height), "Gewonnen");
-		GUI.Box (new Rect(Screen.width/2,Screen.width/2,Screen.width/4,Screen.height/4),"Koffer ist gepackt");
+		GUI.Box (new Rect(Screen.width/2,Screen.height/2,Screen.width/4,Screen.height/4),"Koffer ist gepackt");
 			}
 
 	}

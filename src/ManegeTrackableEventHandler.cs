@@ -109,7 +109,8 @@ public class ManegeTrackableEventHandler : MonoBehaviour, ITrackableEventHandler
 			   !(monobeh is SternensucheTrackableEventHandler) &&
 			   !(monobeh is BegruessungTrackableEventHAndler) &&
 			   !(monobeh is ImageTarget) &&
-			   !(monobeh is ImageTargetBehaviour))
+			   !(monobeh is ImageTargetBehaviour) &&
+			   !(monobeh is ManegeTrackableEventHandler))
 				monobeh.enabled = false;
 		}
 		foreach (Renderer component in rendererComponents)

@@ -182,6 +182,8 @@ namespace UnityEngine
 		static void DestroyNow(Object obj)
 		{
 			if (!obj) return;
+			// A texture or other asset is only marked destroyed.
+			if (!(obj is GameObject) && !(obj is Component)) { obj.destroyed = true; return; }
 			GameObject go = obj as GameObject;
 			if (go == null)
 			{
