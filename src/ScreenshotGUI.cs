@@ -338,9 +338,9 @@ public class ScreenshotGUI : MonoBehaviour
 		if(grab){
 			EtceteraAndroid.showToast(LocalizationText.GetText("speichern"),true);
 			
+			Destroy(screenshotTexture);
 			// RGB24 without mipmaps; ReadPixels copies the just-rendered frame and Apply uploads
 			// it.
-			Destroy(screenshotTexture);
 			screenshotTexture = new Texture2D( Screen.width, Screen.height, TextureFormat.RGB24, false );
 			screenshotTexture.ReadPixels(new Rect(0,0,Screen.width,Screen.height),0,0);
 			screenshotTexture.Apply();
