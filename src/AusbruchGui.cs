@@ -63,10 +63,10 @@ public class AusbruchGui : MonoBehaviour {
 				// OnGUI runs several times per frame, so a new ten-second timer starts on every
 				// call while the intro is shown. Any one of them finishing clears startgui.
 				StartCoroutine(waitAndSetBool());
-				float heightad = (Screen.height/2)-580;
+				float topoff = (Screen.height/2)-580;
 				GUI.Box (new Rect (0, 0, Screen.width, Screen.height), string.Empty);
 				
-				float ourby = 0;
+				float rotOffset = 0;
 				// Landscape screens use their own brackets, and the frame is drawn rotated 90
 				// degrees about the screen centre.
 				if(Screen.height<Screen.width)
@@ -79,7 +79,7 @@ public class AusbruchGui : MonoBehaviour {
 					if(height<=600){
 						style2.fontSize=30;
 						scale=0.6f;
-						ourby=-60;
+						rotOffset=-60;
 						
 					}
 					
@@ -98,19 +98,19 @@ public class AusbruchGui : MonoBehaviour {
 
 				RahmenUndText.Instance.showGUI(LocalizationText.GetText("rosalie_helfen"), LocalizationText.GetText("weiter"));
 				
-				float button_height = 60f;
-				float button_width = 50f;
+				float offsetx = 60f;
+				float offsety = 50f;
 				bool rotated = false;
 				if(Screen.height<Screen.width)
 				{
 					if(height>320)
 					{
-						button_height = 140f;
+						offsetx = 140f;
 					}
-					button_width = 140f;
+					offsety = 140f;
 					if(Screen.height>=800)
 					{
-						button_width=250f;
+						offsety=250f;
 					}
 					// Turns the GUI matrix back by the same 90 degrees so later drawing is
 					// upright.
@@ -143,10 +143,10 @@ public class AusbruchGui : MonoBehaviour {
 			if(guibool){
 				
 				
-				float heightad = (Screen.height/2)-580;
+				float topoff = (Screen.height/2)-580;
 				GUI.Box (new Rect (0, 0, Screen.width, Screen.height), string.Empty);
 				
-				float ourby = 0;
+				float rotOffset = 0;
 				if(Screen.height<Screen.width)
 				{
 					if(height<=800){
@@ -157,7 +157,7 @@ public class AusbruchGui : MonoBehaviour {
 					if(height<=600){
 						style2.fontSize=30;
 						scale=0.6f;
-						ourby=-60;
+						rotOffset=-60;
 						
 					}
 					
@@ -175,8 +175,8 @@ public class AusbruchGui : MonoBehaviour {
 				}
 				RahmenUndText.Instance.showGUI(LocalizationText.GetText("befreit"), LocalizationText.GetText("nochmal"));
 				
-				float button_height = 60f;
-				float button_width = 50f;
+				float offsetx = 60f;
+				float offsety = 50f;
 				bool rotated = false;
 				
 				if (Input.touches.Length != 0){

@@ -79,12 +79,12 @@ public class BallonGUI : MonoBehaviour {
 				// A new ten-second timer starts on every OnGUI call while the intro is shown, and
 				// any one of them finishing hides the intro.
 				StartCoroutine(waitAndSetBool());
-				float heightad = (Screen.height/2)-580;
+				float topoff = (Screen.height/2)-580;
 				GUI.Box (new Rect (0, 0, Screen.width, Screen.height), string.Empty);
 				width = Screen.width;
 				height =  Screen.height;
 				
-				float ourby = 0;
+				float rotOffset = 0;
 				// In landscape the frame is drawn rotated 90 degrees about the screen centre,
 				// using smaller landscape brackets.
 				if(Screen.height<Screen.width)
@@ -97,7 +97,7 @@ public class BallonGUI : MonoBehaviour {
 					if(height<=600){
 						style2.fontSize=30;
 						scale=0.6f;
-						ourby=-60;
+						rotOffset=-60;
 						
 					}
 					
@@ -115,19 +115,19 @@ public class BallonGUI : MonoBehaviour {
 				}
 				RahmenUndText.Instance.showGUI(LocalizationText.GetText("luftballons"), LocalizationText.GetText("weiter"));
 				
-				float button_height = 60f;
-				float button_width = 50f;
+				float offsetx = 60f;
+				float offsety = 50f;
 				bool rotated = false;
 				if(Screen.height<Screen.width)
 				{
 					if(height>320)
 					{
-						button_height = 140f;
+						offsetx = 140f;
 					}
-					button_width = 140f;
+					offsety = 140f;
 					if(Screen.height>=800)
 					{
-						button_width=250f;
+						offsety=250f;
 					}
 					// Rotates back by the same angle so the GUI matrix is upright for the rest of
 					// OnGUI.
@@ -162,12 +162,12 @@ public class BallonGUI : MonoBehaviour {
 			if(notVisible&&isactive){
 				
 				
-				float heightad = (Screen.height/2)-580;
+				float topoff = (Screen.height/2)-580;
 				GUI.Box (new Rect (0, 0, Screen.width, Screen.height), string.Empty);
 				width = Screen.width;
 				height =  Screen.height;
 				
-				float ourby = 0;
+				float rotOffset = 0;
 				if(Screen.height<Screen.width)
 				{
 					if(height<=800){
@@ -178,7 +178,7 @@ public class BallonGUI : MonoBehaviour {
 					if(height<=600){
 						style2.fontSize=30;
 						scale=0.6f;
-						ourby=-60;
+						rotOffset=-60;
 						
 					}
 					
@@ -196,19 +196,19 @@ public class BallonGUI : MonoBehaviour {
 				}
 				RahmenUndText.Instance.showGUI(LocalizationText.GetText("klasse_ballons"), LocalizationText.GetText("nochmal"));
 				
-				float button_height = 60f;
-				float button_width = 50f;
+				float offsetx = 60f;
+				float offsety = 50f;
 				bool rotated = false;
 				if(Screen.height<Screen.width)
 				{
 					if(height>320)
 					{
-						button_height = 140f;
+						offsetx = 140f;
 					}
-					button_width = 140f;
+					offsety = 140f;
 					if(Screen.height>=800)
 					{
-						button_width=250f;
+						offsety=250f;
 					}
 					GUIUtility.RotateAroundPivot (-90, new Vector2((Screen.width/2),(Screen.height/2)));
 					rotated=true;

@@ -18,41 +18,41 @@ public class FindeCindyClaraGUI: MonoBehaviour {
 		textStyleSmall.alignment = TextAnchor.MiddleCenter;
 		
 		// Displays current Choices
-		float bildschirohoehenProzente = Screen.height;
-		float bildschirmbreitenProzente = Screen.width;
+		float height = Screen.height;
+		float width = Screen.width;
 		
 		
-		float f = 1;
+		float scale = 1;
 		
-		// Later thresholds override earlier ones. A height of 480 ends with fontSize 20 and f 0.4.
-		if( bildschirohoehenProzente <= 1280)
+		// Later thresholds override earlier ones. A height of 480 ends with fontSize 20 and scale 0.4.
+		if( height <= 1280)
 		{
 			textStyleSmall.fontSize = 50;
-			f=0.8f;
+			scale=0.8f;
 		} 
-		if( bildschirohoehenProzente <= 1024)
+		if( height <= 1024)
 		{
 			textStyleSmall.fontSize = 35;
-			f=0.7f;
+			scale=0.7f;
 		} 
-		if( bildschirohoehenProzente <= 854)
+		if( height <= 854)
 		{
 			textStyleSmall.fontSize = 30;
-			f=0.65f;
+			scale=0.65f;
 		} 
-		if( bildschirohoehenProzente <= 800)
+		if( height <= 800)
 		{
 			textStyleSmall.fontSize = 30;
-			f=0.6f;
+			scale=0.6f;
 		} 
-		if( bildschirohoehenProzente <= 480)
+		if( height <= 480)
 		{
 			textStyleSmall.fontSize = 20;
-			f=0.4f;
+			scale=0.4f;
 		} 
-		if( bildschirohoehenProzente <= 320)
+		if( height <= 320)
 		{
-			f=0.3f;
+			scale=0.3f;
 		} 
 		
 		
@@ -63,33 +63,33 @@ public class FindeCindyClaraGUI: MonoBehaviour {
 		if (startgui) {
 			arcamera.GetComponent<InstruktionsGUI>().startgui=false;
 			StartCoroutine(waitAndSetBool());
-			float mWnd = Screen.height/2-580;
+			float topoff = Screen.height/2-580;
 			
 			GUI.Box (new Rect (0, 0, Screen.width, Screen.height), string.Empty);
 			
-			float rotationPivot = 0;
+			float rotOffset = 0;
 			
 			if(Screen.height < Screen.width)
 			{
-				if( bildschirohoehenProzente <= 800)
+				if( height <= 800)
 				{
 					textStyleSmall.fontSize = 30;
-					f=0.65f;
+					scale=0.65f;
 				} 
-				if( bildschirohoehenProzente <= 600)
+				if( height <= 600)
 				{
 					textStyleSmall.fontSize = 30;
-					f=0.6f;
-					rotationPivot=-60;
+					scale=0.6f;
+					rotOffset=-60;
 				} 
-				if( bildschirohoehenProzente <= 480)
+				if( height <= 480)
 				{
 					textStyleSmall.fontSize = 30;
-					f=0.6f;
+					scale=0.6f;
 				} 
-				if( bildschirohoehenProzente <= 320)
+				if( height <= 320)
 				{
-					f=0.4f;
+					scale=0.4f;
 					textStyleSmall.fontSize = 20;
 				} 
 				
@@ -101,21 +101,21 @@ public class FindeCindyClaraGUI: MonoBehaviour {
 			RahmenUndText.Instance.showGUI(LocalizationText.GetText("cindy"),LocalizationText.GetText("weiter"));
 
 			
-			float gw = 60;
-			float xPosition2 = 50;
-			bool rotate = false;
+			float offsetx = 60;
+			float offsety = 50;
+			bool rotated = false;
 			
 			if(Screen.height < Screen.width)
 			{
-				if( bildschirohoehenProzente > 320)
-					gw = 140;
-				xPosition2 = 140;
+				if( height > 320)
+					offsetx = 140;
+				offsety = 140;
 				if(Screen.height >= 800)
-					xPosition2 = 250;
+					offsety = 250;
 				
 				
 				GUIUtility.RotateAroundPivot (-90, new Vector2 (Screen.width/2, Screen.height/2));
-				rotate = true;
+				rotated = true;
 			}
 			
 

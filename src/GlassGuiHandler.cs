@@ -70,12 +70,12 @@ public class GlassGuiHandler : MonoBehaviour {
 			// Keeps the general instruction panel hidden while this intro is up.
 			arcamera.GetComponent<InstruktionsGUI>().startgui=false;
 			StartCoroutine(waitAndSetBool());
-			float Top = ((Screen.height/2) - (580));
+			float topoff = ((Screen.height/2) - (580));
 	GUI.Box(new Rect(0, 0, Screen.width, Screen.height),string.Empty);
 			w = Screen.width;
 			h = Screen.height;
 			
-			float angle= 0.0f;
+			float rotOffset= 0.0f;
 			if(Screen.height<Screen.width)
 			{
 			if(h <=800)
@@ -87,7 +87,7 @@ public class GlassGuiHandler : MonoBehaviour {
 			{
 				fontstyle.fontSize = 30;
 				ratioForRessource = 0.6f;
-				angle = -60;
+				rotOffset = -60;
 			}
 			if(h <=480)
 			{
@@ -105,9 +105,9 @@ public class GlassGuiHandler : MonoBehaviour {
 	        
 			RahmenUndText.Instance.showGUI(LocalizationText.GetText("glaeser"), LocalizationText.GetText("weiter"));
 			
-			float noretching = 60.0f;
-			float besideShortEdge = 50.0f;
-			bool obendrauf = false;
+			float offsetx = 60.0f;
+			float offsety = 50.0f;
+			bool rotated = false;
 			// Only a touch in its Began phase closes the panel, so a finger that stays down is not
 			// counted again.
 			if(Input.touches.Length != 0){
@@ -132,13 +132,13 @@ public class GlassGuiHandler : MonoBehaviour {
 		
 	    if (guibool)
 		{
-			float Top = ((Screen.height/2) - (580));
+			float topoff = ((Screen.height/2) - (580));
 			 GUI.Box(new Rect(0, 0, Screen.width, Screen.height),string.Empty);
 			
 			 w = Screen.width;
 			 h = Screen.height;
 			
-			float angle= 0.0f;
+			float rotOffset= 0.0f;
 			if(Screen.height<Screen.width)
 			{
 			if(h <=800)
@@ -150,7 +150,7 @@ public class GlassGuiHandler : MonoBehaviour {
 			{
 				fontstyle.fontSize = 30;
 				ratioForRessource = 0.6f;
-				angle = -60;
+				rotOffset = -60;
 			}
 			if(h <=480)
 			{
@@ -168,9 +168,9 @@ public class GlassGuiHandler : MonoBehaviour {
 	        
 			RahmenUndText.Instance.showGUI(LocalizationText.GetText("limonade"), LocalizationText.GetText("nochmal"));
 			
-			float noretching = 60.0f;
-			float besideShortEdge = 50.0f;
-			bool obendrauf = false;
+			float offsetx = 60.0f;
+			float offsety = 50.0f;
+			bool rotated = false;
 			
 			if(Input.touches.Length != 0){
 			 	if (Input.touches[0].phase == TouchPhase.Began)

@@ -87,7 +87,7 @@ public class GuiManegescript : MonoBehaviour {
 		// Every frame this draws while NoTrackingGUI is hidden clears the instruction panel's
 		// flag.
 		arcamera.GetComponent<InstruktionsGUI>().startgui=false;
-		float Top = ((Screen.height/2) - (580));
+		float topoff = ((Screen.height/2) - (580));
 		
 		
 		GUIStyle fontstyle = new GUIStyle ();
@@ -138,7 +138,7 @@ public class GuiManegescript : MonoBehaviour {
 			GUI.Box(new Rect(0, 0, Screen.width, Screen.height),string.Empty);
 			
 		
-			float angle= 0.0f;
+			float rotOffset= 0.0f;
 			if(Screen.height<Screen.width)
 			{
 			if(h <=800)
@@ -150,7 +150,7 @@ public class GuiManegescript : MonoBehaviour {
 			{
 				fontstyle.fontSize = 30;
 				ratioForRessource = 0.6f;
-				angle = -60;
+				rotOffset = -60;
 			}
 			if(h <=480)
 			{
@@ -165,20 +165,20 @@ public class GuiManegescript : MonoBehaviour {
 				GUIUtility.RotateAroundPivot(90f, new Vector2(Screen.width/2,Screen.height/2));
 			}
 	     RahmenUndText.Instance.showGUI(LocalizationText.GetText("kunststuecke"), LocalizationText.GetText("weiter"));
-			float noretching = 60.0f;
-			float besideShortEdge = 50.0f;
+			float offsetx = 60.0f;
+			float offsety = 50.0f;
 			
 			bool rotated = false;
 			if(Screen.height<Screen.width)
 			{
 				if(h >320)
 				{
-					noretching = 140.0f;
+					offsetx = 140.0f;
 				}
-				besideShortEdge = 140.0f;
+				offsety = 140.0f;
 				if(Screen.height>=800)
 				{
-					besideShortEdge = 250.0f;
+					offsety = 250.0f;
 				}
 				// Undoes the +90 rotation applied above in landscape, so the trick buttons further
 				// down are placed in screen axes.

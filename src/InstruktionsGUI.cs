@@ -22,7 +22,7 @@ public class InstruktionsGUI : MonoBehaviour {
 		// Stays hidden while ScreenshotGUI draws its share dialogue.
 		if(!this.GetComponent<ScreenshotGUI>().drawShareDialogue)
 		{
-			float Top = ((Screen.height/2) - (580));
+			float topoff = ((Screen.height/2) - (580));
 		
 	GUI.Box(new Rect(0, 0, Screen.width, Screen.height),string.Empty);
 	
@@ -66,7 +66,7 @@ public class InstruktionsGUI : MonoBehaviour {
 			{
 				ratioForRessource = 0.3f;
 		}
-			float angle= 0.0f;
+			float rotOffset= 0.0f;
 			// Landscape is read from the device orientation here, not from the screen size, and
 			// only on screens at most 1176 pixels high.
 			if(Screen.height<=1176)
@@ -82,7 +82,7 @@ public class InstruktionsGUI : MonoBehaviour {
 			{
 				fontstyle.fontSize = 30;
 				ratioForRessource = 0.6f;
-				angle = -60;
+				rotOffset = -60;
 			}
 			if(h <=480)
 			{
@@ -101,9 +101,9 @@ public class InstruktionsGUI : MonoBehaviour {
 			
 			RahmenUndText.Instance.showGUI(LocalizationText.GetText("instruktion"), LocalizationText.GetText("weiter"));
 			
-			float noretching = 60.0f;
-			float besideShortEdge = 50.0f;
-			bool obendrauf = false;
+			float offsetx = 60.0f;
+			float offsety = 50.0f;
+			bool rotated = false;
 			// This -90 rotation has its own conditions (width below 1176) and is applied only when
 			// they hold.
 			if(Screen.width<1176)
@@ -112,11 +112,11 @@ public class InstruktionsGUI : MonoBehaviour {
 			{
 				if(h >320)
 				{
-					noretching = 140.0f;
+					offsetx = 140.0f;
 				}
-				besideShortEdge = 140.0f;
+				offsety = 140.0f;
 				GUIUtility.RotateAroundPivot(-90f, new Vector2(Screen.width/2,Screen.height/2));
-				obendrauf = true;
+				rotated = true;
 			}
 			}
 			

@@ -63,11 +63,11 @@ public class InstrumenteGUI : MonoBehaviour {
 		if (startgui)
 		{
 				StartCoroutine(waitAndSetBool());
-		float Top = ((Screen.height/2) - (580));
+		float topoff = ((Screen.height/2) - (580));
 		
 	GUI.Box(new Rect(0, 0, Screen.width, Screen.height),string.Empty);
 	                                        
-		float angle= 0.0f;
+		float rotOffset= 0.0f;
 			if(Screen.height<Screen.width)
 			{
 			if(h <=800)
@@ -79,7 +79,7 @@ public class InstrumenteGUI : MonoBehaviour {
 			{
 				fontstyle.fontSize = 30;
 				ratioForRessource = 0.6f;
-				angle = -60;
+				rotOffset = -60;
 			}
 			if(h <=480)
 			{
@@ -97,9 +97,9 @@ public class InstrumenteGUI : MonoBehaviour {
 			}
 	        
 	         RahmenUndText.Instance.showGUI(LocalizationText.GetText("versteckte_geraeusche"), LocalizationText.GetText("weiter"));
-			float noretching = 60.0f;
-			float besideShortEdge = 50.0f;
-			bool obendrauf = false;
+			float offsetx = 60.0f;
+			float offsety = 50.0f;
+			bool rotated = false;
 			if(Input.touches.Length != 0){
 			 	if (Input.touches[0].phase == TouchPhase.Began)
 				{

@@ -103,11 +103,11 @@ public class KofferGUI : MonoBehaviour
 			if(startgui == true){
 				arcamera.GetComponent<InstruktionsGUI>().startgui = false;
 				StartCoroutine(waitAndSetBool());
-				float column = Screen.height/2-580;
+				float topoff = Screen.height/2-580;
 				GUI.Box(new Rect(0,0,Screen.width,Screen.height), string.Empty);
 				width = Screen.width;
 				height = Screen.height;
-				float rotateFactor = 0;
+				float rotOffset = 0;
 				
 				if(Screen.height<Screen.width){
 					if(height <= 800){
@@ -117,7 +117,7 @@ public class KofferGUI : MonoBehaviour
 					if(height <= 600){
 						style.fontSize = 30;
 						faktor = 0.6f;
-						rotateFactor = -60;
+						rotOffset = -60;
 					}
 					if(height <= 480){
 						style.fontSize = 30;
@@ -132,9 +132,9 @@ public class KofferGUI : MonoBehaviour
 					GUIUtility.RotateAroundPivot(90, new Vector2(Screen.width/2, Screen.height/2));
 				}
 				RahmenUndText.Instance.showGUI(LocalizationText.GetText("chaos"), LocalizationText.GetText("weiter"));
-				float frameX = 60;
-				float frameY = 50;
-				bool rotate = false;
+				float offsetx = 60;
+				float offsety = 50;
+				bool rotated = false;
 				
 				if(Input.touches.Length != 0)
 				{
@@ -150,11 +150,11 @@ public class KofferGUI : MonoBehaviour
 			height = Screen.height;
 			// The default numofcols of 6 matches the six packable items.
 			if(DestroyCollision != null && DestroyCollision.getNumcols() >= numofcols){
-				float column = Screen.height/2-580;
+				float topoff = Screen.height/2-580;
 				
 				GUI.Box(new Rect(0,0,Screen.width,Screen.height), string.Empty);
 				
-				float rotateFactor = 0;
+				float rotOffset = 0;
 				
 				if(Screen.height<Screen.width){
 					if(height <= 800){
@@ -164,7 +164,7 @@ public class KofferGUI : MonoBehaviour
 					if(height <= 600){
 						style.fontSize = 30;
 						faktor = 0.6f;
-						rotateFactor = -60;
+						rotOffset = -60;
 					}
 					if(height <= 480){
 						style.fontSize = 30;
@@ -177,20 +177,20 @@ public class KofferGUI : MonoBehaviour
 					GUIUtility.RotateAroundPivot(90, new Vector2(Screen.width/2, Screen.height/2));
 				}
 				RahmenUndText.Instance.showGUI(LocalizationText.GetText("sachen_gepackt"), LocalizationText.GetText("nochmal"));
-				float frameX = 60;
-				float frameY = 50;
-				bool rotate = false;
+				float offsetx = 60;
+				float offsety = 50;
+				bool rotated = false;
 				
 				if(Screen.height<Screen.width){
 					if(height > 320)
-						frameX = 140;
-					frameY = 140;
+						offsetx = 140;
+					offsety = 140;
 					if(Screen.height >= 700)
-						frameY = 250;
+						offsety = 250;
 					
 					// Turns the drawing back by -90° after the message has been drawn.
 					GUIUtility.RotateAroundPivot(-90, new Vector2(Screen.width/2, Screen.height/2));
-					rotate = true;
+					rotated = true;
 				}
 				
 				if(Input.touches.Length != 0)

@@ -68,7 +68,7 @@ public class NoContentGUI: MonoBehaviour {
 		
 		GUI.Box(new Rect(0,0,Screen.width,Screen.height),string.Empty);
 		
-		float YPosrahmen = 0f;
+		float rotOffset = 0f;
 		if (Screen.height < Screen.width) {
 			
 			if (sh <= 800) {
@@ -78,7 +78,7 @@ public class NoContentGUI: MonoBehaviour {
 			if (sh <= 600){
 				fontStyle.fontSize = 30;
 				portraitscalefactor = 0.6f;
-				YPosrahmen = -60; 
+				rotOffset = -60; 
 			}
 			if (sh <= 480) {
 				fontStyle.fontSize = 30;
@@ -100,20 +100,20 @@ public class NoContentGUI: MonoBehaviour {
 		
 		
 		// Schauskasten oder Portrait Mode
-		float heightoffset = 60;
-		float boxlefoffset = 50;
+		float offsetx = 60;
+		float offsety = 50;
 		
-		bool landscapebool = false;
+		bool rotated = false;
 		if (Screen.height < Screen.width) {
 			if(sh>320){
-				heightoffset = 140;
+				offsetx = 140;
 			}
-			boxlefoffset = 140;
+			offsety = 140;
 			if(Screen.height>=800){
-				boxlefoffset = 250;
+				offsety = 250;
 			}
 			GUIUtility.RotateAroundPivot(-90.0F , new Vector2(Screen.width/2 ,Screen.height/2));
-			landscapebool = true;
+			rotated = true;
 		}
 			
 	}

@@ -132,7 +132,7 @@ public class NoTrackingGUI : MonoBehaviour {
 			float lefthelpbox = 850;
 			float boxheight = 0;
 			float extraboxtopoffset = 20;
-			float extratopoff = 0;
+			float rotOffset = 0;
 			
 			if (Screen.height < Screen.width) {
 				if (screenHeight <= 800) {
@@ -142,7 +142,7 @@ public class NoTrackingGUI : MonoBehaviour {
 				if (screenHeight <= 600){
 					fontStyle.fontSize = 30;
 					portraitscalefactor = 0.6f;
-					extratopoff = -60; 
+					rotOffset = -60; 
 				}
 				if (screenHeight <= 480) {
 					fontStyle.fontSize = 30;
@@ -160,16 +160,16 @@ public class NoTrackingGUI : MonoBehaviour {
 			RahmenUndText_Breiter.Instance.showGUI(text,string.Empty);
 			
 			// Schauskasten oder Portrait Mode
-			float heightoffset = 60;
-			float boxlefoffset = 180;
+			float offsetx = 60;
+			float offsety = 180;
 
 			if (Screen.height < Screen.width) {
 				if (screenHeight > 320) {
-					heightoffset = 140;
+					offsetx = 140;
 				}
-				boxlefoffset = 140;
+				offsety = 140;
 				if (Screen.height >= 800) {
-					boxlefoffset = 300;
+					offsety = 300;
 				}
 				GUIUtility.RotateAroundPivot(-90.0F, new Vector2(Screen.width / 2, Screen.height / 2));
 				landscape = true;

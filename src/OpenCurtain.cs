@@ -15,7 +15,7 @@ public class OpenCurtain : MonoBehaviour {
 	public bool endmessage;
 	public bool startmessage;
 
-	private float ScreenshotTopOffset;
+	private float topoff;
 	private float screenRatio;
 	private float testheight;
 	private float testbreitebox;
@@ -105,11 +105,11 @@ public class OpenCurtain : MonoBehaviour {
 			if(endmessage){
 				
 				
-				ScreenshotTopOffset = Screen.height/2 - 580;
+				topoff = Screen.height/2 - 580;
 				
 				GUI.Box(new Rect(0,0,Screen.width,Screen.height),string.Empty);
 				
-				float YPostext = 0f;
+				float rotOffset = 0f;
 				if (Screen.height < Screen.width) {
 					
 					if (sh <= 800) {
@@ -119,7 +119,7 @@ public class OpenCurtain : MonoBehaviour {
 					if (sh <= 600){
 						fontStyle.fontSize = 30;
 						portraitscalefactor = 0.6f;
-						YPostext = -60; 
+						rotOffset = -60; 
 					}
 					if (sh <= 480) {
 						fontStyle.fontSize = 30;
@@ -138,20 +138,20 @@ public class OpenCurtain : MonoBehaviour {
 				RahmenUndText.Instance.showGUI(LocalizationText.GetText("ende"), string.Empty);
 				
 				// Schauskasten oder Portrait Mode
-				float heightoffset = 60;
-				float boxlefoffset = 50;
+				float offsetx = 60;
+				float offsety = 50;
 				
-				bool landscapebool = false;
+				bool rotated = false;
 				if (Screen.height < Screen.width) {
 					if(sh>320){
-						heightoffset = 140;
+						offsetx = 140;
 					}
-					boxlefoffset = 140;
+					offsety = 140;
 					if(Screen.height>=800){
-						boxlefoffset = 250;
+						offsety = 250;
 					}
 					GUIUtility.RotateAroundPivot(-90.0F , new Vector2(Screen.width/2 ,Screen.height/2));
-					landscapebool = true;
+					rotated = true;
 				}
 			
 			}
@@ -160,13 +160,13 @@ public class OpenCurtain : MonoBehaviour {
 				// A new 10 s timer starts on every OnGUI pass while the greeting shows. The
 				// earliest timer clears it 10 s after it first appeared.
 				StartCoroutine(waitAndSetStartBool());
-				ScreenshotTopOffset = Screen.height/2 - 580;
+				topoff = Screen.height/2 - 580;
 				
 				GUI.Box(new Rect(0,0,Screen.width,Screen.height),string.Empty);
 				
 				Debug.Log ("********** Height: "+ sh);
 				
-				float YPostext = 0f;
+				float rotOffset = 0f;
 				if (Screen.height < Screen.width) {
 
 					if (sh <= 800) {
@@ -176,7 +176,7 @@ public class OpenCurtain : MonoBehaviour {
 					if (sh <= 600){
 						fontStyle.fontSize = 30;
 						portraitscalefactor = 0.6f;
-						YPostext = -60; 
+						rotOffset = -60; 
 					}
 					if (sh <= 480) {
 						fontStyle.fontSize = 30;
@@ -195,20 +195,20 @@ public class OpenCurtain : MonoBehaviour {
 				
 				
 				// Schauskasten oder Portrait Mode
-				float heightoffset = 60;
-				float boxlefoffset = 50;
+				float offsetx = 60;
+				float offsety = 50;
 				
-				bool landscapebool = false;
+				bool rotated = false;
 				if (Screen.height < Screen.width) {
 					if(sh>320){
-						heightoffset = 140;
+						offsetx = 140;
 					}
-					boxlefoffset = 140;
+					offsety = 140;
 					if(Screen.height>=800){
-						boxlefoffset = 250;
+						offsety = 250;
 					}
 					GUIUtility.RotateAroundPivot(-90.0F , new Vector2(Screen.width/2 ,Screen.height/2));
-					landscapebool = true;
+					rotated = true;
 				}
 				
 				// A touch that begins ends the greeting early.

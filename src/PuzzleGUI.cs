@@ -63,12 +63,12 @@ public class PuzzleGUI : MonoBehaviour {
 				float lefthelpbox = 850;
 				float extraboxtopoffset = 20;
 				float boxheight = 0;
-				float extratopoff = 0;
+				float rotOffset = 0;
 				
 				// Schauskasten oder Portrait Mode
 				if (Screen.height < (heightbox * portraitsizefactor)) {
 					if ((Input.deviceOrientation == DeviceOrientation.LandscapeLeft) || (Input.deviceOrientation == DeviceOrientation.LandscapeRight)) {
-							extratopoff = -60;
+							rotOffset = -60;
 							topoff = topoff + 50;
 							GUIUtility.RotateAroundPivot(90.0F, new Vector2(Screen.width / 2, Screen.height / 2));
 					
@@ -77,8 +77,8 @@ public class PuzzleGUI : MonoBehaviour {
 				
 				
 				// Der Rahmen wird hier gemalt!
-				GUI.Box(new Rect((Screen.width - (rahmen.width*portraitsizefactor) )/ 2 + 60 + extratopoff, 130 + topoff,485* portraitsizefactor+10, 850 * portraitsizefactor ), string.Empty);
-				GUI.DrawTexture(new Rect((Screen.width - (rahmen.width*portraitsizefactor)) / 2 + extratopoff, 110 + topoff, 605 * portraitsizefactor, heightbox * portraitsizefactor), rahmen, ScaleMode.ScaleAndCrop, true, 0.0F);
+				GUI.Box(new Rect((Screen.width - (rahmen.width*portraitsizefactor) )/ 2 + 60 + rotOffset, 130 + topoff,485* portraitsizefactor+10, 850 * portraitsizefactor ), string.Empty);
+				GUI.DrawTexture(new Rect((Screen.width - (rahmen.width*portraitsizefactor)) / 2 + rotOffset, 110 + topoff, 605 * portraitsizefactor, heightbox * portraitsizefactor), rahmen, ScaleMode.ScaleAndCrop, true, 0.0F);
 
 				
 				// Schauskasten oder Portrait Mode

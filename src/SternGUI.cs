@@ -78,7 +78,7 @@ public class SternGUI : MonoBehaviour {
 				spawn.guiIsShown();
 				
 				//calc the position of the image
-				float rahmenX = (Screen.height/2) - 580 ;
+				float topoff = (Screen.height/2) - 580 ;
 				
 				
 				//draw background
@@ -88,7 +88,7 @@ public class SternGUI : MonoBehaviour {
 				
 				w = Screen.width ;
 				h = Screen.height ; 
-				float offsetY = 0 ;
+				float rotOffset = 0 ;
 				
 				// In landscape the GUI drawn after this call in this OnGUI is rotated 90° around
 				// the screen center.
@@ -102,7 +102,7 @@ public class SternGUI : MonoBehaviour {
 					if( h <= 600){
 						font.fontSize = 30;
 						size = 0.6f;
-						offsetY = -60 ;
+						rotOffset = -60 ;
 						
 					}
 					if( h <= 480){
@@ -120,12 +120,12 @@ public class SternGUI : MonoBehaviour {
 				
 				RahmenUndText.Instance.showGUI(LocalizationText.GetText("klasse_nochmal"),LocalizationText.GetText("nochmal"));
 				
-				float restart_buttonW = 60 ;
-				float restart_buttonH = 50 ; 
+				float offsetx = 60 ;
+				float offsety = 50 ; 
 				
 				
 				
-				bool restart_button = false ;
+				bool rotated = false ;
 				
 				// Any new touch restarts: stars removed, unicorn returned, count zeroed; the next
 				// Update then refills.
@@ -150,7 +150,7 @@ public class SternGUI : MonoBehaviour {
 				StartCoroutine(waitAndSetBool());
 				
 				//calc the position of the image
-				float rahmenX = (Screen.height/2) - 580  ;
+				float topoff = (Screen.height/2) - 580  ;
 				
 				
 				
@@ -160,7 +160,7 @@ public class SternGUI : MonoBehaviour {
 				
 				w = Screen.width ;
 				h = Screen.height ; 
-				float offsetY = 0 ;
+				float rotOffset = 0 ;
 				
 				if(Screen.height<Screen.width){
 					
@@ -172,7 +172,7 @@ public class SternGUI : MonoBehaviour {
 					if( h <= 600){
 						font.fontSize = 30;
 						size = 0.6f;
-						offsetY = -60 ;
+						rotOffset = -60 ;
 						
 					}
 					if( h <= 480){
@@ -192,12 +192,12 @@ public class SternGUI : MonoBehaviour {
 				RahmenUndText.Instance.showGUI(LocalizationText.GetText("sterne"),LocalizationText.GetText("weiter"));
 				
 				
-				float restart_buttonW = 60 ;
-				float restart_buttonH = 50 ; 
+				float offsetx = 60 ;
+				float offsety = 50 ; 
 				
 				
 				
-				bool restart_button = false ;
+				bool rotated = false ;
 				
 				if(Input.touches.Length != 0 && Input.touches[0].phase == TouchPhase.Began){
 					startgui = false ;

@@ -16,7 +16,7 @@ public class TouchtoShowText : MonoBehaviour {
     private bool bettgui;
     private bool bildgui;
 
-    private float ScreenshotTopOffset;
+    private float topoff;
     
     private GUIStyle myStyle;
     public Font myfont;
@@ -107,7 +107,7 @@ public class TouchtoShowText : MonoBehaviour {
         if (draussengui)
         {
             // Integer division: a height of 1920 gives 960 - 580 = 380.
-            ScreenshotTopOffset = Screen.height / 2 - 580;
+            topoff = Screen.height / 2 - 580;
             GUI.Box(new Rect(0, 0, Screen.width, Screen.height), string.Empty);
 
             float rotOffset = 0;
@@ -148,7 +148,7 @@ public class TouchtoShowText : MonoBehaviour {
         
         if (pulligui)
         {
-            ScreenshotTopOffset = Screen.height / 2 - 580;
+            topoff = Screen.height / 2 - 580;
             GUI.Box(new Rect(0, 0, Screen.width, Screen.height), string.Empty);
 
             float rotOffset = 0;
@@ -198,7 +198,7 @@ public class TouchtoShowText : MonoBehaviour {
 
         if (kuchengui)
         {
-            ScreenshotTopOffset = Screen.height / 2 - 580;
+            topoff = Screen.height / 2 - 580;
             GUI.Box(new Rect(0, 0, Screen.width, Screen.height), string.Empty);
 
             float rotOffset = 0;
@@ -240,7 +240,7 @@ public class TouchtoShowText : MonoBehaviour {
 
         if (bildgui)
         {
-            ScreenshotTopOffset = Screen.height / 2 - 580;
+            topoff = Screen.height / 2 - 580;
             GUI.Box(new Rect(0, 0, Screen.width, Screen.height), string.Empty);
 
             float rotOffset = 0;

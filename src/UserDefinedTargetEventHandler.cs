@@ -139,7 +139,7 @@ public class UserDefinedTargetEventHandler : MonoBehaviour, IUserDefinedTargetEv
         if (showGUI && !MainCamera.GetComponent<ScreenshotGUI>().drawShareDialogue)
         {
             GUI.skin = mySkin;
-            float posOffset = Screen.height / 2 - 580;
+            float topoff = Screen.height / 2 - 580;
             float scale = 1;
             float x = Screen.width;
             float y = Screen.height;

@@ -28,7 +28,7 @@ public class VollversionGUI : MonoBehaviour {
             // suppressed.
             arcamera.GetComponent<InstruktionsGUI>().startgui = false;
             
-            float ScreenshotTopOffset = Screen.height / 2 - 580;
+            float topoff = Screen.height / 2 - 580;
 
             GUI.Box(new Rect(0, 0, Screen.width, Screen.height), string.Empty);
             
@@ -60,7 +60,7 @@ public class VollversionGUI : MonoBehaviour {
 
             float height = 926f;
             float width = 486f;
-            float offsety = 120 + ScreenshotTopOffset;
+            float offsety = 120 + topoff;
             float offsetx = 60;
 
             float x1 = 850;
@@ -75,13 +75,13 @@ public class VollversionGUI : MonoBehaviour {
                 if ((Input.deviceOrientation == DeviceOrientation.LandscapeLeft) || (Input.deviceOrientation == DeviceOrientation.LandscapeRight))
                 {
                     rotOffset = -60;
-                    ScreenshotTopOffset += 50;
+                    topoff += 50;
 
                     GUIUtility.RotateAroundPivot(90, new Vector2(Screen.width / 2, Screen.height / 2));
                 }
             }
-            GUI.Box(new Rect((Screen.width - rahmen.width * scale) / 2 + 60 + rotOffset, 130 + ScreenshotTopOffset, 485 * scale+10, 850*scale), string.Empty);
-            GUI.DrawTexture(new Rect((Screen.width - rahmen.width * scale) / 2 + rotOffset, 110 + ScreenshotTopOffset, 605 * scale, 926 * scale), rahmen, ScaleMode.ScaleAndCrop, true);
+            GUI.Box(new Rect((Screen.width - rahmen.width * scale) / 2 + 60 + rotOffset, 130 + topoff, 485 * scale+10, 850*scale), string.Empty);
+            GUI.DrawTexture(new Rect((Screen.width - rahmen.width * scale) / 2 + rotOffset, 110 + topoff, 605 * scale, 926 * scale), rahmen, ScaleMode.ScaleAndCrop, true);
             
             float ladenrot = 0;
             if (Screen.height < rahmen.height * scale)
@@ -94,15 +94,15 @@ public class VollversionGUI : MonoBehaviour {
                 }
             }
 
-            GUI.Label(new Rect((Screen.width - rahmen.width * scale) / 2 + 70, rothight + 180 + ScreenshotTopOffset + ladenrot, (470 * scale), (x1 * scale) * 0.5f), LocalizationText.GetText("vollversion"), myStyle);
+            GUI.Label(new Rect((Screen.width - rahmen.width * scale) / 2 + 70, rothight + 180 + topoff + ladenrot, (470 * scale), (x1 * scale) * 0.5f), LocalizationText.GetText("vollversion"), myStyle);
 
 
-            GUI.Label(new Rect((Screen.width - rahmen.width * scale) / 2 + 70, 130 + ScreenshotTopOffset + (x1 * scale) * 0.75f, (470 * scale), (x1 * scale) * 0.25f), LocalizationText.GetText("vollversionladen"), myStyle);
+            GUI.Label(new Rect((Screen.width - rahmen.width * scale) / 2 + 70, 130 + topoff + (x1 * scale) * 0.75f, (470 * scale), (x1 * scale) * 0.25f), LocalizationText.GetText("vollversionladen"), myStyle);
 
             GUI.skin = noneskin;
 
             // Uses the same rect as the label above, so that label's text is the tap area.
-            if (GUI.Button(new Rect((Screen.width - rahmen.width * scale) / 2 + 70, 130 + ScreenshotTopOffset + (x1 * scale) * 0.75f, (470 * scale), (x1 * scale) * 0.25f), string.Empty))
+            if (GUI.Button(new Rect((Screen.width - rahmen.width * scale) / 2 + 70, 130 + topoff + (x1 * scale) * 0.75f, (470 * scale), (x1 * scale) * 0.25f), string.Empty))
             {
                 Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.fullversion&hl=de");
             }

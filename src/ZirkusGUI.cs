@@ -16,60 +16,60 @@ public class ZirkusGUI : MonoBehaviour {
 			style.alignment = TextAnchor.MiddleCenter;
 			float hoehe = Screen.height;
 			float breite = Screen.width;
-            float buttonScale = 1.0f;
+            float scale = 1.0f;
 
 			// The checks are not else-if, so each smaller threshold overwrites the last: a height
 			// of 700 ends with font size 30 and scale 0.6.
 			if (hoehe <= 1280) {
 				style.fontSize = 50;
-				buttonScale = 0.8f;
+				scale = 0.8f;
 			}
 			if (hoehe <= 1024) {
                 style.fontSize = 35;
-                buttonScale = 0.7f;
+                scale = 0.7f;
 			}
 			if (hoehe <= 854) {
                 style.fontSize = 30;
-                buttonScale = 0.65f;
+                scale = 0.65f;
             }
 			if (hoehe <= 800) {
                 style.fontSize = 30;
-                buttonScale = 0.6f;
+                scale = 0.6f;
 			}
 			if (hoehe <= 480) {
                 style.fontSize = 20;
-                buttonScale = 0.4f;
+                scale = 0.4f;
 			}
 			if (hoehe <= 320) {
-				buttonScale = 0.3f;
+				scale = 0.3f;
 			}
 			if (startgui) {
 				arcamera.GetComponent<InstruktionsGUI>().startgui = false;
 				StartCoroutine(waitAndSetBool());
-                float schrift_position_x;
+                float topoff;
 				// Make a background box
-				schrift_position_x = (Screen.height / 2) - 580;
+				topoff = (Screen.height / 2) - 580;
 
 				GUI.Box(new Rect(0,0,Screen.width,Screen.height), string.Empty);
 
-				float rotationOffset = 0;
+				float rotOffset = 0;
 				if(Screen.height < Screen.width)
 				{
 				    if (hoehe <= 800) {
 	                    style.fontSize = 30;
-	                    buttonScale = 0.65f;
+	                    scale = 0.65f;
 	                }
 	                if (hoehe <= 600) {
 	                    style.fontSize = 30;
-	                    buttonScale = 0.6f;
-	                    rotationOffset = -60;
+	                    scale = 0.6f;
+	                    rotOffset = -60;
 	                }
 	                if (hoehe <= 480) {
 	                    style.fontSize = 30;
-	                    buttonScale = 0.6f;
+	                    scale = 0.6f;
 	                }
 	                if (hoehe <= 320) {
-	                    buttonScale = 0.4f;
+	                    scale = 0.4f;
 	                    style.fontSize = 20;
 	                }
                     // Rotation only affects GUI drawn after this call, so it must come before
@@ -77,9 +77,9 @@ public class ZirkusGUI : MonoBehaviour {
                     GUIUtility.RotateAroundPivot(90,new Vector2(Screen.width/2,Screen.height/2));
                 }
 				RahmenUndText.Instance.showGUI(LocalizationText.GetText("tricks"), LocalizationText.GetText("weiter"));
-                float next_position_y = 60;
-                float next_position_x = 50;
-                bool marker_gefunden = false;
+                float offsetx = 60;
+                float offsety = 50;
+                bool rotated = false;
 				// Only a touch that begins this frame closes the panel; a held finger does not.
 				if (Input.touches.Length > 0 && Input.touches [0].phase == TouchPhase.Began)
 				{
