@@ -77,7 +77,7 @@ public class PuzzleGUI : MonoBehaviour {
 				
 				
 				// Der Rahmen wird hier gemalt!
-				GUI.Box(new Rect((Screen.width - (rahmen.width*portraitsizefactor) )/ 2 + 60 + rotOffset, 130 + topoff,485* portraitsizefactor+10, 850 * portraitsizefactor ), string.Empty);
+				GUI.Box(new Rect((Screen.width - (rahmen.width*portraitsizefactor) )/ 2 + 60 + rotOffset, 130 + topoff,485* portraitsizefactor+10, lefthelpbox*portraitsizefactor ), string.Empty);
 				GUI.DrawTexture(new Rect((Screen.width - (rahmen.width*portraitsizefactor)) / 2 + rotOffset, 110 + topoff, 605 * portraitsizefactor, heightbox * portraitsizefactor), rahmen, ScaleMode.ScaleAndCrop, true, 0.0F);
 
 				
@@ -92,14 +92,14 @@ public class PuzzleGUI : MonoBehaviour {
 				}
 				
 				// rahmenLabel starts empty and is only set by waitAndSetBool.
-				GUI.Label (new Rect((Screen.width - (rahmen.width*portraitsizefactor))/2 + 70, boxheight + 180 + topoff + yAxisOffset, 470*portraitsizefactor, 850*portraitsizefactor*0.5f), LocalizationText.GetText (rahmenLabel), rahmentextstyle);
-				GUI.Label (new Rect((Screen.width - (rahmen.width*portraitsizefactor))/2 + 70, 130+topoff+850*portraitsizefactor*0.75f, 470*portraitsizefactor, 850*portraitsizefactor*0.25f), LocalizationText.GetText ("vollversionladen"), rahmentextstyle);
+				GUI.Label (new Rect((Screen.width - (rahmen.width*portraitsizefactor))/2 + 70, boxheight + 180 + topoff + yAxisOffset, 470*portraitsizefactor, lefthelpbox*portraitsizefactor*0.5f), LocalizationText.GetText (rahmenLabel), rahmentextstyle);
+				GUI.Label (new Rect((Screen.width - (rahmen.width*portraitsizefactor))/2 + 70, 130+topoff+lefthelpbox*portraitsizefactor*0.75f, 470*portraitsizefactor, lefthelpbox*portraitsizefactor*0.25f), LocalizationText.GetText ("vollversionladen"), rahmentextstyle);
 
 				GUI.skin = noneskin;
 				// The invisible button covers the "vollversionladen" label, with the same rect, in
 				// the bottom quarter of the 850-based frame. For example, at factor 0.8 it starts
 				// 510 below 130 + topoff and is 170 high.
-				if(GUI.Button(new Rect((Screen.width - (rahmen.width*portraitsizefactor))/2 + 70, 130+topoff+850*portraitsizefactor*0.75f, 470*portraitsizefactor, 850*portraitsizefactor*0.25f), string.Empty)){
+				if(GUI.Button(new Rect((Screen.width - (rahmen.width*portraitsizefactor))/2 + 70, 130+topoff+lefthelpbox*portraitsizefactor*0.75f, 470*portraitsizefactor, lefthelpbox*portraitsizefactor*0.25f), string.Empty)){
 					Application.OpenURL("https://play.google.com/store/apps/details?id=de.sylarix.valrinexandroid&hl=de");
 				}
 				GUI.skin = null;

@@ -28,10 +28,10 @@ public sealed class RahmenUndText {
       	}
   	}
 	
-	public void showGUI(string text, string te)
+	public void showGUI(string text, string buttontext)
 	{
 		gtext = text;
-		btext = te;
+		btext = buttontext;
 		guiBool = true;
 		Debug.Log("Klasse RUT FONT"+myfont.ToString()+" ");
 		
@@ -65,10 +65,10 @@ public sealed class RahmenUndText {
 		Debug.Log(Screen.currentResolution.height);
 		
 		
-		float rahmenRation = (float)rahmen.width/rahmen.height;
+		float rahmenRatio = (float)rahmen.width/rahmen.height;
 		
 		
-		float widthRahmen = w*percentOfRahmen*rahmenRation;
+		float widthRahmen = w*percentOfRahmen*rahmenRatio;
 		// Frame height is 95% of the resolution width; 720 wide gives 684.
 		float heightRahmen = w*percentOfRahmen;
 

@@ -34,9 +34,9 @@ public sealed class RahmenUndText_Breiter
 		}
 	}
 	
-	public void showGUI(string text, string te){
+	public void showGUI(string text, string buttontext){
 		gtext = text;
-		btext = te;
+		btext = buttontext;
 		guiBool = true;
 		Debug.Log("Klasse RUT FONT"+myfont.ToString()+" ");
 
@@ -56,20 +56,20 @@ public sealed class RahmenUndText_Breiter
 			float height = Screen.height;
 			float width = Screen.currentResolution.width;
 			float heightScreen = Screen.currentResolution.height;
-			float factor = 0.95f;
+			float percentOfRahmen = 0.95f;
 			Debug.Log(Screen.currentResolution.height);
 			// Texture aspect ratio, height over width. Example: an 800x600 texture on a 1080-wide
 			// resolution gives faktor 0.75, rahmenbreite about 1026 and rahmenhoehe about 770.
-			float  faktor = (float)   rahmen.height/(float) rahmen.width;
-			float rahmenbreite = width*factor;
-			float rahmenhoehe = width*factor*faktor;
+			float faktor = (float)rahmen.height/rahmen.width;
+			float rahmenbreite = width*percentOfRahmen;
+			float rahmenhoehe = width*percentOfRahmen*faktor;
 
 			// Text sits in the inner 8/10 of the frame width, inset by 1/10, and spans 16/20 of
 			// its height. The button label below is 2/10 wide and centred, at 17/20 down.
-			float frameX =(width/2)-(rahmenbreite/2)+rahmenbreite/10;
-			float frameBreite = rahmenbreite/10*8;
-			float frameY = (Screen.currentResolution.height/2)-(rahmenhoehe/1.65f)+(rahmenhoehe/20);
-			float frameHoehe = 16*(rahmenhoehe/20);
+			float textX =(width/2)-(rahmenbreite/2)+rahmenbreite/10;
+			float textBreite = rahmenbreite/10*8;
+			float textY = (Screen.currentResolution.height/2)-(rahmenhoehe/1.65f)+(rahmenhoehe/20);
+			float textHoehe = 16*(rahmenhoehe/20);
 
 			float buttonX =(width/2)-(rahmenbreite/2)+4*(rahmenbreite/10);
 			float buttonBreite = rahmenbreite/10*2;
@@ -78,7 +78,7 @@ public sealed class RahmenUndText_Breiter
 
 			Rect rahmenrect = new Rect((width/2)-(rahmenbreite/2), (heightScreen/2)-(rahmenhoehe/1.65f), rahmenbreite, rahmenhoehe);
 			GUI.DrawTexture(rahmenrect, rahmen, ScaleMode.ScaleToFit, true, 0);
-			GUI.Label( new Rect(frameX, frameY, frameBreite, frameHoehe), gtext, style);
+			GUI.Label( new Rect(textX, textY, textBreite, textHoehe), gtext, style);
 			GUI.Label( new Rect(buttonX, buttonY, buttonBreite, buttonHoehe), btext, style);
 		}
 	}

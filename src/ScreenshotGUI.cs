@@ -158,23 +158,23 @@ public class ScreenshotGUI : MonoBehaviour
 
 			// Standardparameter fuer den Rahmen 
 			// Erstelle Vielfaches der X und Y Ausmasse, um das Bild zu skalieren
-			float tempFaktor = Screenshotrahmen.height;
-			float tempFaktor2 = Screenshotrahmen.width;
+			float rahmenhoehe = Screenshotrahmen.height;
+			float rahmenbreite = Screenshotrahmen.width;
 			float tempCorrectionY = 110;
 			float tempHelpvar = 486;
 			float correctionYwhennosize = 110;
 			float helpvar = 60;
-			float tinyfont = 850;
+			float lefthelpbox = 850;
 			float marginleft = 20;
 			float margintop = 20;
 
 			// Ueberschreibt alle Parameter, falls die Hoehenaufloesung kleiner als der skalierte Rahmen ist
 			if(h < Screenshotrahmen.height*size){
 				
-				tempFaktor = h/2 ;
+				rahmenhoehe = h/2 ;
 				
 				//Werte
-				tempFaktor2 = tempFaktor2 -200 ;
+				rahmenbreite = rahmenbreite -200 ;
 				tempCorrectionY = 10f ;
 				margintop = 0 ;
 				marginleft = 50 ;
@@ -183,7 +183,7 @@ public class ScreenshotGUI : MonoBehaviour
 				fs.fontSize = 35 ;
 				tempHelpvar =  325 ;
 				helpvar = 125 ;
-				tinyfont = h ;
+				lefthelpbox = h ;
 
 
 				

@@ -92,8 +92,8 @@ public class TouchtoShowText : MonoBehaviour {
         myStyle.normal.textColor = Color.white;
         myStyle.alignment = TextAnchor.MiddleCenter;
 
-        int x = Screen.height;
-        int y = Screen.width;
+        int screenHeight = Screen.height;
+        int screenWidth = Screen.width;
 
         // The font size is only set in portrait, to 7% of the width: a width of 1080 gives
         // round(75.6) = 76. In landscape the style keeps its default size.

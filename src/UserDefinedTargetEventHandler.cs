@@ -188,7 +188,7 @@ public class UserDefinedTargetEventHandler : MonoBehaviour, IUserDefinedTargetEv
             }
 
             float rotOffset = 0;
-            float rahmenheigt = 926;
+            float rahmenheight = 926;
 
             // The help panel tunes scale again for landscape. rotOffset stays at -60 for every
             // height up to 600, so 480 gives scale 0.6, font 30 and offset -60.
@@ -225,12 +225,12 @@ public class UserDefinedTargetEventHandler : MonoBehaviour, IUserDefinedTargetEv
                     GUIUtility.RotateAroundPivot(90, new Vector2(Screen.width / 2, Screen.height / 2));
                 }
 
-                GUI.Box(new Rect((Screen.width - rahmen.width * scale) / 2 + rotOffset + 60 * scale, (Screen.height - (rahmen.height * scale + 107 * scale)) / 3, 500 * scale, 926 * scale), string.Empty);
-                GUI.DrawTexture(new Rect((Screen.width - rahmen.width * scale) / 2 + rotOffset, (Screen.height - (rahmen.height * scale + 107 * scale)) / 3, 605 * scale, 926 * scale), rahmen, ScaleMode.ScaleAndCrop, true);
+                GUI.Box(new Rect((Screen.width - rahmen.width * scale) / 2 + rotOffset + 60 * scale, (Screen.height - (rahmen.height * scale + 107 * scale)) / 3, 500 * scale, rahmenheight * scale), string.Empty);
+                GUI.DrawTexture(new Rect((Screen.width - rahmen.width * scale) / 2 + rotOffset, (Screen.height - (rahmen.height * scale + 107 * scale)) / 3, 605 * scale, rahmenheight * scale), rahmen, ScaleMode.ScaleAndCrop, true);
 
 
                 float offsetx = 60;
-                rahmenheigt = 926;
+                rahmenheight = 926;
                 string text = "Kein Marker vorhanden? \n Kein Problem. \n Richte die Kamera auf \n eine Flache Ebene mit einem Bild, \n schaue ob der obere Button\n gruen wird, druecke ihn und schon \n steht Prinzession Valrinex \n vor dir.\n Versuche das Bild genau von oben\n und bei gutem Licht zu \n erwischen. \n Sollte es nicht klappen \n versuch es mit \n einem anderen Bild.\n \n Weiter";
                 float offsety = 180;
 

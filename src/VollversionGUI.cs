@@ -32,22 +32,22 @@ public class VollversionGUI : MonoBehaviour {
 
             GUI.Box(new Rect(0, 0, Screen.width, Screen.height), string.Empty);
             
-            int x = Screen.width;
-            int y = Screen.height;
+            int screenWidth = Screen.width;
+            int screenHeight = Screen.height;
 
             float scale = 1;
 
-            if (x <= 960)
+            if (screenWidth <= 960)
             {
                 scale = 0.9f;
             }
 
-            if (x <= 640)
+            if (screenWidth <= 640)
             {
                 scale = 0.8f;
             }
 
-            if (x <= 320)
+            if (screenWidth <= 320)
             {
                 scale = 0.6f;
             }
@@ -58,19 +58,19 @@ public class VollversionGUI : MonoBehaviour {
             myStyle.normal.textColor = Color.white;
             myStyle.alignment = TextAnchor.MiddleCenter;
 
-            float height = 926f;
-            float width = 486f;
-            float offsety = 120 + topoff;
-            float offsetx = 60;
+            float heightbox = 926f;
+            float widthbox = 486f;
+            float topbox = 120 + topoff;
+            float topoffbox = 60;
 
-            float x1 = 850;
-            float textoffset = 20;
+            float lefthelpbox = 850;
+            float extraboxtopoffset = 20;
             float rotOffset = 0;
-            float rothight = 0;
+            float boxheight = 0;
 
             // Rotation depends on the reported device orientation, not on screen size. The -90
             // below must run whenever this +90 did, or the labels and button stay rotated.
-            if (Screen.height < height*scale)
+            if (Screen.height < heightbox*scale)
             {
                 if ((Input.deviceOrientation == DeviceOrientation.LandscapeLeft) || (Input.deviceOrientation == DeviceOrientation.LandscapeRight))
                 {
@@ -80,29 +80,29 @@ public class VollversionGUI : MonoBehaviour {
                     GUIUtility.RotateAroundPivot(90, new Vector2(Screen.width / 2, Screen.height / 2));
                 }
             }
-            GUI.Box(new Rect((Screen.width - rahmen.width * scale) / 2 + 60 + rotOffset, 130 + topoff, 485 * scale+10, 850*scale), string.Empty);
-            GUI.DrawTexture(new Rect((Screen.width - rahmen.width * scale) / 2 + rotOffset, 110 + topoff, 605 * scale, 926 * scale), rahmen, ScaleMode.ScaleAndCrop, true);
+            GUI.Box(new Rect((Screen.width - rahmen.width * scale) / 2 + 60 + rotOffset, 130 + topoff, 485 * scale+10, lefthelpbox*scale), string.Empty);
+            GUI.DrawTexture(new Rect((Screen.width - rahmen.width * scale) / 2 + rotOffset, 110 + topoff, 605 * scale, heightbox * scale), rahmen, ScaleMode.ScaleAndCrop, true);
             
-            float ladenrot = 0;
+            float yAxisOffset = 0;
             if (Screen.height < rahmen.height * scale)
             {
                 if ((Input.deviceOrientation == DeviceOrientation.LandscapeLeft) || (Input.deviceOrientation == DeviceOrientation.LandscapeRight))
                 {
                     GUIUtility.RotateAroundPivot(-90, new Vector2(Screen.width / 2, Screen.height / 2));
                     // After rotating back, the first label moves down by 120 px.
-                    ladenrot = 120;
+                    yAxisOffset = 120;
                 }
             }
 
-            GUI.Label(new Rect((Screen.width - rahmen.width * scale) / 2 + 70, rothight + 180 + topoff + ladenrot, (470 * scale), (x1 * scale) * 0.5f), LocalizationText.GetText("vollversion"), myStyle);
+            GUI.Label(new Rect((Screen.width - rahmen.width * scale) / 2 + 70, boxheight + 180 + topoff + yAxisOffset, (470 * scale), (lefthelpbox * scale) * 0.5f), LocalizationText.GetText("vollversion"), myStyle);
 
 
-            GUI.Label(new Rect((Screen.width - rahmen.width * scale) / 2 + 70, 130 + topoff + (x1 * scale) * 0.75f, (470 * scale), (x1 * scale) * 0.25f), LocalizationText.GetText("vollversionladen"), myStyle);
+            GUI.Label(new Rect((Screen.width - rahmen.width * scale) / 2 + 70, 130 + topoff + (lefthelpbox * scale) * 0.75f, (470 * scale), (lefthelpbox * scale) * 0.25f), LocalizationText.GetText("vollversionladen"), myStyle);
 
             GUI.skin = noneskin;
 
             // Uses the same rect as the label above, so that label's text is the tap area.
-            if (GUI.Button(new Rect((Screen.width - rahmen.width * scale) / 2 + 70, 130 + topoff + (x1 * scale) * 0.75f, (470 * scale), (x1 * scale) * 0.25f), string.Empty))
+            if (GUI.Button(new Rect((Screen.width - rahmen.width * scale) / 2 + 70, 130 + topoff + (lefthelpbox * scale) * 0.75f, (470 * scale), (lefthelpbox * scale) * 0.25f), string.Empty))
             {
                 Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.fullversion&hl=de");
             }
