@@ -12,8 +12,7 @@ public class DebugGui : MonoBehaviour {
 		Rect restartrecttablet = new Rect(20, height-(height/16)-20, nochmal.width,nochmal.height);
 		if(GUI.Button(restartrecttablet,nochmal,GUIStyle.none)){
 			
-			TouchtoAddForce neu = GetComponent<TouchtoAddForce>();
-			neu.resetGlaeser();
+			GetComponent<TouchtoAddForce>().resetGlaeser();
 			
 		}
 	}

@@ -12,7 +12,6 @@ public class DestroyCollision : MonoBehaviour {
 	public GameObject zylinder;
 	
 	GameObject gmObj;
-	Transform t;
 	
 	void OnCollisionEnter (Collision collision)
 	{
@@ -23,7 +22,7 @@ public class DestroyCollision : MonoBehaviour {
 		if(collision.gameObject.name.Contains("Glas")) {
 			if(glasVisible)
 				this.audio.PlayOneShot (destroyglas);
-			Renderer[] ren = collision.transform.gameObject.GetComponentsInChildren<Renderer> ();
+			Renderer[] ren = collision.gameObject.GetComponentsInChildren<Renderer> ();
 			foreach (Renderer rend in ren) {
 				rend.enabled = false;
 			}
@@ -75,48 +74,42 @@ public class DestroyCollision : MonoBehaviour {
 			// Koffer_Zylinder 6.
 			foreach(Transform trans in other.gameObject.transform) {				
 				if(trans.gameObject.name.Equals ("ball")) {
-					t = GameObject.Find("Platzhalter1").transform;
-					gmObj = t.gameObject;
+					gmObj = GameObject.Find("Platzhalter1");
 					Renderer[] ren2 = gmObj.GetComponentsInChildren<Renderer> ();
 					foreach (Renderer rend in ren2) {
 						rend.enabled = true;
 					}
 				}
 				if(trans.gameObject.name.Equals ("Koffer_Keule")) {
-					t = GameObject.Find("Platzhalter3").transform;
-					gmObj = t.gameObject;
+					gmObj = GameObject.Find("Platzhalter3");
 					Renderer[] ren2 = gmObj.GetComponentsInChildren<Renderer> ();
 					foreach (Renderer rend in ren2) {
 						rend.enabled = true;
 					}
 				}
 				if(trans.gameObject.name.Equals ("Koffer_Zylinder")) {
-					t = GameObject.Find("Platzhalter6").transform;
-					gmObj = t.gameObject;
+					gmObj = GameObject.Find("Platzhalter6");
 					Renderer[] ren2 = gmObj.GetComponentsInChildren<Renderer> ();
 					foreach (Renderer rend in ren2) {
 						rend.enabled = true;
 					}
 				}
 				if(trans.gameObject.name.Equals ("Koffer_Spitzhut")) {
-					t = GameObject.Find("Platzhalter4").transform;
-					gmObj = t.gameObject;
+					gmObj = GameObject.Find("Platzhalter4");
 					Renderer[] ren2 = gmObj.GetComponentsInChildren<Renderer> ();
 					foreach (Renderer rend in ren2) {
 						rend.enabled = true;
 					}
 				}
 				if(trans.gameObject.name.Equals ("Koffer_Spitzhut2")) {
-					t = GameObject.Find("Platzhalter5").transform;
-					gmObj = t.gameObject;
+					gmObj = GameObject.Find("Platzhalter5");
 					Renderer[] ren2 = gmObj.GetComponentsInChildren<Renderer> ();
 					foreach (Renderer rend in ren2) {
 						rend.enabled = true;
 					}
 				}
 				if(trans.gameObject.name.Equals ("Koffer_Hut")) {
-					t = GameObject.Find("Platzhalter2").transform;
-					gmObj = t.gameObject;
+					gmObj = GameObject.Find("Platzhalter2");
 					Renderer[] ren2 = gmObj.GetComponentsInChildren<Renderer> ();
 					foreach (Renderer rend in ren2) {
 						rend.enabled = true;
@@ -139,7 +132,7 @@ public class DestroyCollision : MonoBehaviour {
 		for (int i=1; i<=6; i++) {
 			// Platzhalter1 to Platzhalter6 must all exist and be active, because GameObject.Find
 			// only returns active objects.
-			GameObject gmObj = GameObject.Find("Platzhalter"+i).transform.gameObject;
+			GameObject gmObj = GameObject.Find("Platzhalter"+i);
 			Renderer[] ren = gmObj.GetComponentsInChildren<Renderer> ();
 			foreach (Renderer rend in ren) {
 				rend.enabled = false;

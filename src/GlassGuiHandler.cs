@@ -176,8 +176,7 @@ public class GlassGuiHandler : MonoBehaviour {
 			 	if (Input.touches[0].phase == TouchPhase.Began)
 				{
 					// Every touch that begins while the restart panel is up calls resetGlaeser.
-					TouchtoAddForce script =  this.GetComponent<TouchtoAddForce>();
-		script.resetGlaeser();
+					this.GetComponent<TouchtoAddForce>().resetGlaeser();
 				}
 			}
 		}

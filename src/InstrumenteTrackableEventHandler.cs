@@ -79,8 +79,7 @@ public class InstrumenteTrackableEventHandler : MonoBehaviour, ITrackableEventHa
 			comp.enabled = true;
 		}
 		
-		var gui = this.gameObject.GetComponent<InstrumenteGUI>();
-		gui.startgui = true;
+		this.gameObject.GetComponent<InstrumenteGUI>().startgui = true;
 		Debug.Log("Trackable " + mTrackableBehaviour.TrackableName + " found");
 	}
 
@@ -131,8 +130,7 @@ public class InstrumenteTrackableEventHandler : MonoBehaviour, ITrackableEventHa
 		
 		if(this.gameObject.name.Equals("FindeCindyClara"))
 		{
-			TouchtoShowText ttst = this.gameObject.GetComponentInChildren<TouchtoShowText>();
-			ttst.hideAllGuis();
+			this.gameObject.GetComponentInChildren<TouchtoShowText>().hideAllGuis();
 		
 		}
 	}

@@ -145,11 +145,11 @@ public class KofferGUI : MonoBehaviour
 				}
 			}
 
-			DestroyCollision DestroyCollision = GetComponentInChildren<DestroyCollision>();
+			DestroyCollision destroyCollision = GetComponentInChildren<DestroyCollision>();
 			width = Screen.width;
 			height = Screen.height;
 			// The default numofcols of 6 matches the six packable items.
-			if(DestroyCollision != null && DestroyCollision.getNumcols() >= numofcols){
+			if(destroyCollision != null && destroyCollision.getNumcols() >= numofcols){
 				float topoff = Screen.height/2-580;
 				
 				GUI.Box(new Rect(0,0,Screen.width,Screen.height), string.Empty);

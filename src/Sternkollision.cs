@@ -34,7 +34,7 @@ public class Sternkollision : MonoBehaviour {
 		gameObject.collider.enabled = false ;
 
 		// Expects the star to be a grandchild of the spawner.
-		GameObject spawneravatar = (GameObject) gameObject.transform.parent.gameObject.transform.parent.transform.gameObject;
+		GameObject spawneravatar = transform.parent.parent.gameObject;
 		
 		
 		SpawnStars spawner = spawneravatar.GetComponent<SpawnStars>();
