@@ -51,8 +51,8 @@ public class DragMe : MonoBehaviour
 					// The object moves by the change in the plane point, which keeps its offset
 					// from the finger. A point moving from (0,0,0) to (0.2,0,0.1) shifts the Cube
 					// by (0.2,0,0.1).
-					Vector3 wordPosition = pickedObject.position + planePoint - lastPlanePoint;
-	                pickedObject.position = wordPosition;
+					Vector3 worldPosition = pickedObject.position + planePoint - lastPlanePoint;
+	                pickedObject.position = worldPosition;
 	                lastPlanePoint = planePoint;
 				}
             }

@@ -63,9 +63,9 @@ public class ManegeTrackableEventHandler : MonoBehaviour, ITrackableEventHandler
 		}
 		// Only the ImageTargetBehaviour on this object is re-enabled here, not any on its
 		// children.
-		ImageTargetBehaviour[] targetbehatiour = GetComponents<ImageTargetBehaviour> ();
+		ImageTargetBehaviour[] targetbehaviours = GetComponents<ImageTargetBehaviour> ();
 		
-		foreach(ImageTargetBehaviour targetbeh in targetbehatiour){
+		foreach(ImageTargetBehaviour targetbeh in targetbehaviours){
 			targetbeh.enabled = true;
 		}
 		
@@ -121,9 +121,9 @@ public class ManegeTrackableEventHandler : MonoBehaviour, ITrackableEventHandler
 		{
 			component.enabled = false;
 		}
-		ImageTargetBehaviour[] targetbehatiour = GetComponents<ImageTargetBehaviour> ();
+		ImageTargetBehaviour[] targetbehaviours = GetComponents<ImageTargetBehaviour> ();
 		
-		foreach(ImageTargetBehaviour targetbeh in targetbehatiour){
+		foreach(ImageTargetBehaviour targetbeh in targetbehaviours){
 			targetbeh.enabled = true;
 		}
 		Debug.Log("Trackable " + mTrackableBehaviour.TrackableName + " lost");

@@ -21,11 +21,11 @@ public class SternGUI : MonoBehaviour {
 		if(!arcamera.GetComponent<NoTrackingGUI>().showInfo){
 		
 			SpawnStars spawn = spawner.GetComponent<SpawnStars>();
-			GUIStyle font = new GUIStyle();
-			font.fontSize = 50;
-			font.font = myfont;
-			font.normal.textColor = Color.white;
-			font.alignment = TextAnchor.MiddleCenter;
+			GUIStyle style = new GUIStyle();
+			style.fontSize = 50;
+			style.font = myfont;
+			style.normal.textColor = Color.white;
+			style.alignment = TextAnchor.MiddleCenter;
 			
 			
 			//calcutlate the size of the images
@@ -36,28 +36,28 @@ public class SternGUI : MonoBehaviour {
 			// Same descending thresholds as the screenshot GUI; h = 480 ends with font 20 and size
 			// 0.4.
 			if(h <= 1280){
-				font.fontSize = 50;
+				style.fontSize = 50;
 				size = 0.8f ;
 				
 			}
 			
 			if( h <= 1024){
-				font.fontSize = 35;
+				style.fontSize = 35;
 				size = 0.7f;
 				
 			}
 			if( h <= 854){
-				font.fontSize = 30;
+				style.fontSize = 30;
 				size = 0.65f;
 				
 			}
 			if( h <= 800){
-				font.fontSize = 30;
+				style.fontSize = 30;
 				size = 0.6f;
 				
 			}
 			if( h <= 480){
-				font.fontSize = 20;
+				style.fontSize = 20;
 				// Smartphone Aufloesung !
 				
 				size = 0.4f ;
@@ -95,24 +95,24 @@ public class SternGUI : MonoBehaviour {
 				if(Screen.height<Screen.width){
 					
 					if( h <= 800){
-						font.fontSize = 30;
+						style.fontSize = 30;
 						size = 0.65f;
 						
 					}
 					if( h <= 600){
-						font.fontSize = 30;
+						style.fontSize = 30;
 						size = 0.6f;
 						rotOffset = -60 ;
 						
 					}
 					if( h <= 480){
-						font.fontSize = 30;
+						style.fontSize = 30;
 						size = 0.6f;
 					}
 					
 					if(h <= 320){// iPhone 4 retina
 						size = 0.4f ;
-						font.fontSize = 20;
+						style.fontSize = 20;
 					}
 					
 					GUIUtility.RotateAroundPivot(90, new Vector2(Screen.width /2 , Screen.height / 2)) ;
@@ -165,25 +165,25 @@ public class SternGUI : MonoBehaviour {
 				if(Screen.height<Screen.width){
 					
 					if( h <= 800){
-						font.fontSize = 30;
+						style.fontSize = 30;
 						size = 0.65f;
 						
 					}
 					if( h <= 600){
-						font.fontSize = 30;
+						style.fontSize = 30;
 						size = 0.6f;
 						rotOffset = -60 ;
 						
 					}
 					if( h <= 480){
-						font.fontSize = 30;
+						style.fontSize = 30;
 						size = 0.6f;
 						
 					}
 					
 					if(h <= 320){// iPhone 4 retina
 						size = 0.4f ;
-						font.fontSize = 20;
+						style.fontSize = 20;
 					}
 					
 					GUIUtility.RotateAroundPivot(90, new Vector2(Screen.width /2 , Screen.height / 2)) ;
